@@ -1,0 +1,9 @@
+namespace Zenvitor.VideoDownloadCapture.Properties
+{
+    internal sealed partial class Settings
+    {
+        public Settings()
+        {
+        }
+    }
+}
