@@ -18,6 +18,12 @@ namespace Zenvitor.VideoDownloadCapture
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                System.Drawing.ImageAnimator.StopAnimate(loadingImgGif, onFrameChanged);
+                versionStrBrush.Dispose();
+                copyrightStrBrush.Dispose();
+            }
             base.Dispose(disposing);
         }
 
