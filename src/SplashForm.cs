@@ -65,7 +65,7 @@ namespace Zenvitor.VideoDownloadCapture
         {
             base.OnPaint(e);
             e.Graphics.DrawImage(splashImg, this.ClientRectangle);
-            DrawLoading2(e.Graphics);
+            DrawLoadingGif(e.Graphics);
 
             int fixedHeight = DpiHelper.GetScaledValue(62, ScaleXY.Y);
             e.Graphics.DrawString(VersionString, Fonts.Font14, versionStrBrush,
@@ -76,7 +76,7 @@ namespace Zenvitor.VideoDownloadCapture
                 new Rectangle(0, this.Height - fixedHeight, this.Width, fixedHeight), StrFormat.HCentered);
         }
 
-        void DrawLoading2(Graphics graphics)
+        void DrawLoadingGif(Graphics graphics)
         {
             graphics.DrawImage(loadingImgGif, GetLoadingRect());
         }
