@@ -153,7 +153,7 @@ namespace Zenvitor.VideoDownloadCapture
                 (int)(val.Bottom * DpiScaleFactorY));
         }
 
-        public static Rectangle GetScaledRectang(int x, int y, int width, int height)
+        public static Rectangle GetScaledRectangle(int x, int y, int width, int height)
         {
             if (!Scaled) { return new Rectangle(x, y, width, height); }
 

@@ -29,7 +29,7 @@ namespace Zenvitor.VideoDownloadCapture.Tests
             Assert.Equal(37, DpiHelper.GetScaledValue(25, ScaleXY.X));
             Assert.Equal(37.5f, DpiHelper.GetScaledValue(25f, ScaleXY.Y));
             Assert.Equal(new Point(1, 37), DpiHelper.GetScaledPoint(1, 25));
-            Assert.Equal(new Rectangle(1, 3, 37, 93), DpiHelper.GetScaledRectang(1, 2, 25, 62));
+            Assert.Equal(new Rectangle(1, 3, 37, 93), DpiHelper.GetScaledRectangle(1, 2, 25, 62));
             Assert.Equal(new Padding(1, 3, 37, 93), DpiHelper.GetScaledPadding(new Padding(1, 2, 25, 62)));
         }
     }
